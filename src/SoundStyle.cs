@@ -1,0 +1,8 @@
+//The sound slider's positions
+public enum SoundStyle
+{
+	ORIGINAL,
+	DIGITAL,
+	PIANO,
+	SILENT,
+}
