@@ -197,7 +197,8 @@ public static class Scenes
 		string[] colours = { "Blue", "Green", "Yellow", "Red", "Purple" };
 		for(int i = 0; i < 5; i++)
 		{
-			PackedSprite sprite = Sprite("Button_" + colours[i], i == 4 ? 0 : i % 2 * 320 - 160, i == 4 ? 0 : 160 - i / 2 * 320, 0, 304, 304);
+			//The purple sphere lies far enough back for the camera to be outside it
+			PackedSprite sprite = Sprite("Button_" + colours[i], i == 4 ? 0 : i % 2 * 320 - 160, i == 4 ? 0 : 160 - i / 2 * 320, i == 4 ? 140 : 0, 304, 304);
 			sprite.sharedMaterial = material;
 			sprite.transform.parent = buttons.transform;
 			if(i == 4)
