@@ -148,4 +148,37 @@ public class MenuTests
 		Assert.Null(GameObject.Find("GC_Button"));
 		Assert.EndsWith(sScene, play.Run("wait 0.6").Trim().Split('\n').First(l => l.StartsWith("[scene]")));
 	}
+
+	[Fact]
+	public void WideAndTallScreensAreLetterboxedAndStillAnswerTaps()
+	{
+		Play play = new Play(640, 480);
+		Assert.Equal(new[] { 0.25f, 0, 0.5f, 1 }, Rect(Camera.main), new FloatCloseTo());
+		Assert.Contains("[audio] Play_Button: Click", play.Run("tap Play_Button"));
+
+		play = new Play(320, 600);
+		Assert.Equal(new[] { 0, 0.1f, 1, 0.8f }, Rect(Camera.main), new FloatCloseTo());
+		play.Run("tap Play_Button", "wait 1", "tap Memory_Button", "wait 1");
+		Assert.Equal(new[] { 0, 0, 1f, 1 }, Rect(GameObject.Find("Black_Background").GetComponent<Camera>()));
+		Assert.Single(play.Repeat());
+		Assert.Contains("[sprite] RoundCountOne 0 frame 1", play.Output);
+	}
+
+	private static float[] Rect(Camera cam)
+	{
+		return new[] { cam.rect.x, cam.rect.y, cam.rect.width, cam.rect.height };
+	}
+
+	private class FloatCloseTo : System.Collections.Generic.IEqualityComparer<float>
+	{
+		public bool Equals(float a, float b)
+		{
+			return System.Math.Abs(a - b) < 0.0001f;
+		}
+
+		public int GetHashCode(float f)
+		{
+			return 0;
+		}
+	}
 }
