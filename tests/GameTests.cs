@@ -4,8 +4,6 @@ using Xunit;
 
 public class GameTests
 {
-	private static readonly string[] s_Four = { "Button_Blue", "Button_Green", "Button_Yellow", "Button_Red" };
-
 	[Fact]
 	public void MemoryModePlaysToGameOverRetryAndMainMenu()
 	{
@@ -18,9 +16,9 @@ public class GameTests
 
 		//Taps while the sequence plays do nothing; then a wrong button
 		string sFirst = Play.Lit(play.Run("wait 1.6"))[0];
-		Assert.DoesNotContain("Buzzer", play.Run("tap " + s_Four.First(b => b != sFirst)));
+		Assert.DoesNotContain("Buzzer", play.Run("tap " + Play.s_Four.First(b => b != sFirst)));
 		play.Run("wait 2");
-		string sOver = play.Run("tap " + s_Four.First(b => b != sFirst), "wait 2");
+		string sOver = play.Run("tap " + Play.s_Four.First(b => b != sFirst), "wait 2");
 		Assert.Contains("[audio] GameManager: Buzzer", sOver);
 		Assert.Equal(4, Play.Lit(sOver).Count(b => b == sFirst));
 		Assert.Contains("[chartboost] interstitial at GameOver", sOver);
@@ -35,7 +33,7 @@ public class GameTests
 		Assert.Contains("[sprite] RoundCountOne 0 frame 1", play.Output.Substring(nRetry));
 		Assert.Equal(3, PlayerPrefs.GetInt("BestMemorySequenceFour"));
 		sFirst = Play.Lit(play.Run("wait 3.5"))[0];
-		play.Run("tap " + s_Four.First(b => b != sFirst), "wait 2");
+		play.Run("tap " + Play.s_Four.First(b => b != sFirst), "wait 2");
 		Assert.Contains("[scene] MainMenu", play.Run("tap MM_Button", "wait 0.3"));
 	}
 
@@ -47,7 +45,7 @@ public class GameTests
 		string sRound = play.Run("wait 2", "tap Button_Purple", "wait 0.1");
 		Assert.DoesNotContain("[audio]", sRound);
 		Assert.DoesNotContain("Button_Purple AnimOne frame 1", sRound);
-		play.Run("tap " + s_Four.First(b => b != Play.Lit(sRound)[0]), "wait 2");
+		play.Run("tap " + Play.s_Four.First(b => b != Play.Lit(sRound)[0]), "wait 2");
 		Assert.DoesNotContain("Buzzer", play.Output);
 		Assert.Contains("[sprite] Retry_Button shown", play.Output);
 	}

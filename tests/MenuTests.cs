@@ -153,32 +153,19 @@ public class MenuTests
 	public void WideAndTallScreensAreLetterboxedAndStillAnswerTaps()
 	{
 		Play play = new Play(640, 480);
-		Assert.Equal(new[] { 0.25f, 0, 0.5f, 1 }, Rect(Camera.main), new FloatCloseTo());
+		Assert.Equal("0.250 0.000 0.500 1.000", Rect(Camera.main));
 		Assert.Contains("[audio] Play_Button: Click", play.Run("tap Play_Button"));
 
 		play = new Play(320, 600);
-		Assert.Equal(new[] { 0, 0.1f, 1, 0.8f }, Rect(Camera.main), new FloatCloseTo());
+		Assert.Equal("0.000 0.100 1.000 0.800", Rect(Camera.main));
 		play.Run("tap Play_Button", "wait 1", "tap Memory_Button", "wait 1");
-		Assert.Equal(new[] { 0, 0, 1f, 1 }, Rect(GameObject.Find("Black_Background").GetComponent<Camera>()));
+		Assert.Equal("0.000 0.000 1.000 1.000", Rect(GameObject.Find("Black_Background").GetComponent<Camera>()));
 		Assert.Single(play.Repeat());
 		Assert.Contains("[sprite] RoundCountOne 0 frame 1", play.Output);
 	}
 
-	private static float[] Rect(Camera cam)
+	private static string Rect(Camera cam)
 	{
-		return new[] { cam.rect.x, cam.rect.y, cam.rect.width, cam.rect.height };
-	}
-
-	private class FloatCloseTo : System.Collections.Generic.IEqualityComparer<float>
-	{
-		public bool Equals(float a, float b)
-		{
-			return System.Math.Abs(a - b) < 0.0001f;
-		}
-
-		public int GetHashCode(float f)
-		{
-			return 0;
-		}
+		return string.Format(System.Globalization.CultureInfo.InvariantCulture, "{0:F3} {1:F3} {2:F3} {3:F3}", cam.rect.x, cam.rect.y, cam.rect.width, cam.rect.height);
 	}
 }

@@ -9,6 +9,8 @@ using UnityEngine;
 //Starts the host as a player would and types commands into it, keeping what it printed
 public class Play
 {
+	public static readonly string[] s_Four = { "Button_Blue", "Button_Green", "Button_Yellow", "Button_Red" };
+
 	public Host m_Host;
 	private StringWriter m_Out = new StringWriter();
 

@@ -4,8 +4,6 @@ using Xunit;
 
 public class SpeedTests
 {
-	private static readonly string[] s_Four = { "Button_Blue", "Button_Green", "Button_Yellow", "Button_Red" };
-
 	[Fact]
 	public void SpeedModePlaysToGameOverRetryAndMainMenu()
 	{
@@ -17,7 +15,7 @@ public class SpeedTests
 		Assert.Equal(3, PlayerPrefs.GetInt("BestSpeedTotalFour"));
 
 		string sCalled = play.NextCall();
-		string sOver = play.Run("tap " + s_Four.First(b => b != sCalled), "wait 2");
+		string sOver = play.Run("tap " + Play.s_Four.First(b => b != sCalled), "wait 2");
 		Assert.Contains("[audio] SpeedManager: Buzzer", sOver);
 		Assert.Equal(4, Play.Lit(sOver).Count(b => b == sCalled));
 		Assert.Contains("[sprite] FinalScoreOne 0 frame 3", sOver);
