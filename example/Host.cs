@@ -50,11 +50,11 @@ public class Host
 		}
 		else if(sVerb == "tap" && words.Length == 2)
 		{
-			Touch(words[1], float.NaN);
+			Press(words[1], float.NaN);
 		}
 		else if(sVerb == "drag" && words.Length == 3 && float.TryParse(words[2], NumberStyles.Float, CultureInfo.InvariantCulture, out fValue))
 		{
-			Touch(words[1], fValue);
+			Press(words[1], fValue);
 		}
 		else
 		{
@@ -64,7 +64,7 @@ public class Host
 	}
 
 	//A touch begins on the object, moves to screen x = fToX when given, and ends
-	private void Touch(string sName, float fToX)
+	private void Press(string sName, float fToX)
 	{
 		GameObject go = GameObject.Find(sName);
 		if(!go)

@@ -65,8 +65,7 @@ namespace UnityEngine
 			List<Component> sleeping;
 			while((sleeping = Components(false)).Count > 0)
 				foreach(Component c in sleeping)
-					if(!c.m_bAwake)
-						c.Wake();
+					c.Wake();
 			foreach(MonoBehaviour behaviour in Behaviours())
 			{
 				if(behaviour.m_bStarted)
@@ -75,7 +74,7 @@ namespace UnityEngine
 				behaviour.Call("Start");
 			}
 			foreach(MonoBehaviour behaviour in Behaviours())
-				if(behaviour.m_bStarted && !behaviour.m_bDestroyed)
+				if(behaviour.m_bStarted)
 					behaviour.Call("Update");
 
 			foreach(Routine routine in s_Routines.ToArray())
