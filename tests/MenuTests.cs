@@ -129,11 +129,13 @@ public class MenuTests
 	[Fact]
 	public void EscapeOnChooseModeReloadsTheMenuKeepingBackgroundAndPlugins()
 	{
+		Helper.bFlurryStarted = false;
 		Play play = new Play();
 		GameObject mel = GameObject.Find("MEL");
 		play.Run("tap Play_Button", "wait 1", "key Escape", "wait 0.1");
 		Assert.Equal(2, play.Output.Split("[scene] MainMenu").Length - 1);
 		Assert.Equal(1, play.Output.Split("Background_Image color").Length - 1);
+		Assert.Equal(1, play.Output.Split("[flurry]").Length - 1);
 		Assert.Same(mel, GameObject.Find("MEL"));
 		Assert.Equal(160, Play.X("Play_Button"));
 	}
@@ -154,7 +156,7 @@ public class MenuTests
 	{
 		Play play = new Play(640, 480);
 		Assert.Equal("0.250 0.000 0.500 1.000", Rect(Camera.main));
-		Assert.Contains("[audio] Play_Button: Click", play.Run("tap Play_Button"));
+		Assert.Contains("[gamecenter] leaderboard AllTime", play.Run("tap GC_Button", "wait 0.5"));
 
 		play = new Play(320, 600);
 		Assert.Equal("0.000 0.100 1.000 0.800", Rect(Camera.main));
