@@ -31,7 +31,7 @@ public class ButtonPress : MonoBehaviour
 			m_pSpeedManager = SpeedManager.instance;
 		}
 		m_eSoundStyle = (SoundStyle)PlayerPrefs.GetInt("SoundStyle", (int)SoundStyle.ORIGINAL);
-		m_nButtonCount = PlayerPrefs.GetInt("ButtonCount", 5);
+		m_nButtonCount = PlayerPrefs.GetInt("ButtonCount", 4);
 	}
 	
 	// Update is called once per frame

@@ -319,7 +319,7 @@ public class GameManager : MonoBehaviour
 			OneSprite.PauseAnim();
 			
 			HundredSprite.gameObject.transform.position = new Vector3(centerPos.x - (HundredSprite.width*.5f) - (TenSprite.width*.5f),centerPos.y,centerPos.z);
-			TenSprite.gameObject.transform.position = new Vector3(centerPos.x,centerPos.y,-10);//hard coded for testing
+			TenSprite.gameObject.transform.position = new Vector3(centerPos.x,centerPos.y,centerPos.z);
 			OneSprite.gameObject.transform.position = new Vector3(centerPos.x + (OneSprite.width*.5f) + (TenSprite.width*.5f),centerPos.y,centerPos.z);
 			
 		}

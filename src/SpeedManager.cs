@@ -494,7 +494,7 @@ public class SpeedManager : MonoBehaviour
 			OneSprite.PauseAnim();
 			
 			HundredSprite.gameObject.transform.position = new Vector3(centerPos.x - HundredSprite.width*0.5f - (TenSprite.width*0.5f), centerPos.y, centerPos.z);
-			TenSprite.gameObject.transform.position 	= new Vector3(centerPos.x, centerPos.y, -10);
+			TenSprite.gameObject.transform.position 	= new Vector3(centerPos.x, centerPos.y, centerPos.z);
 			OneSprite.gameObject.transform.position 	= new Vector3(centerPos.x + OneSprite.width*0.5f + (TenSprite.width*0.5f), centerPos.y, centerPos.z);
 		}
 		else if( nNumber > 9)

@@ -75,22 +75,26 @@ public class GameTests
 		Assert.Null(material.mainTexture);
 	}
 
-	[Fact]
-	public void NumbersShowOneTwoOrThreeDigitsCentred()
+	[Theory]
+	[InlineData("Memory_Button")]
+	[InlineData("Speed_Button")]
+	public void NumbersShowOneTwoOrThreeDigitsCentred(string sButton)
 	{
-		Play play = Play.Mode("Memory_Button");
+		Play play = Play.Mode(sButton);
+		System.Action<int, Vector3, PackedSprite, PackedSprite, PackedSprite> update = sButton == "Memory_Button" ? GameManager.instance.UpdateNumber : SpeedManager.instance.UpdateNumber;
 		PackedSprite[] digits = new[] { "One", "Ten", "Hundred" }.Select(d => GameObject.Find("RoundCount" + d).GetComponent<PackedSprite>()).ToArray();
-		Vector3 centre = new Vector3(0, 100, 0);
-		GameManager.instance.UpdateNumber(7, centre, digits[0], digits[1], digits[2]);
+		Vector3 centre = new Vector3(0, 100, -3);
+		update(7, centre, digits[0], digits[1], digits[2]);
 		Assert.Equal(new[] { false, true, true }, digits.Select(d => d.IsHidden()));
 		Assert.Equal(0, digits[0].transform.position.x);
-		GameManager.instance.UpdateNumber(42, centre, digits[0], digits[1], digits[2]);
+		update(42, centre, digits[0], digits[1], digits[2]);
 		Assert.Equal(new[] { false, false, true }, digits.Select(d => d.IsHidden()));
 		Assert.Equal(new[] { 20f, -20f }, digits.Take(2).Select(d => d.transform.position.x));
 		Assert.Contains("[sprite] RoundCountTen 0 frame 4", play.Output);
-		GameManager.instance.UpdateNumber(1234, centre, digits[0], digits[1], digits[2]);
+		update(1234, centre, digits[0], digits[1], digits[2]);
 		Assert.Equal(new[] { false, false, false }, digits.Select(d => d.IsHidden()));
 		Assert.Equal(new[] { 40f, 0f, -40f }, digits.Select(d => d.transform.position.x));
+		Assert.All(digits, d => Assert.Equal(-3, d.transform.position.z));
 		Assert.Contains("[sprite] RoundCountHundred 0 frame 9", play.Output);
 	}
 
