@@ -47,7 +47,7 @@ public class DeviceManager : MonoBehaviour
         }
 	}
 
-	public Rect ViewportRenect()
+	public Rect ViewportRect()
 	{
 		m_rViewportRect = new Rect(-480, 320, 960, 640);
 		return m_rViewportRect;
