@@ -12,7 +12,7 @@ public class DeviceManager : MonoBehaviour
         float origAspectRatio = _origScreenWidth / _origScreenHeight;
 
         // Calculate the current aspect ratio
-        float curAspectRatio = (float)Screen.width/(float)Screen.height;
+        float curAspectRatio = (float)Screen.width/Screen.height;
 
         Rect secCamRect = new Rect();
 
@@ -22,7 +22,7 @@ public class DeviceManager : MonoBehaviour
         {
             width = Screen.height * origAspectRatio;
             secCamRect.height = 1;
-            secCamRect.width = width / (float)Screen.width;
+            secCamRect.width = width / Screen.width;
             secCamRect.y = 0;
             secCamRect.x = (1 - secCamRect.width) / 2; // center the rect
         }
@@ -30,13 +30,13 @@ public class DeviceManager : MonoBehaviour
         {
 			height = Screen.width / origAspectRatio;
 			secCamRect.width = 1;
-            secCamRect.height = height / (float)Screen.height;
+            secCamRect.height = height / Screen.height;
 			secCamRect.x = 0;
 			secCamRect.y = (1 - secCamRect.height) / 2; // center the rect
         }
 		
 		
-        for (int i = 0; i < (int)Camera.allCameras.Length; i++)
+        for (int i = 0; i < Camera.allCameras.Length; i++)
         {
 			Camera cam = Camera.allCameras[i];
 			if(cam.tag.Contains("Black_Background"))
