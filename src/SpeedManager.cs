@@ -426,7 +426,6 @@ public class SpeedManager : MonoBehaviour
 	
 	private void RenderColorText( Button text)
 	{
-		Color fontColor = Color.white;
 		int nFontIndex = (int)text;
 		
 		if( m_nLevel >= 3 )

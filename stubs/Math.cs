@@ -98,11 +98,6 @@ namespace UnityEngine
 			this.b = b;
 		}
 
-		public static Color white
-		{
-			get { return new Color(1, 1, 1); }
-		}
-
 		public override string ToString()
 		{
 			return string.Format(CultureInfo.InvariantCulture, "{0} {1} {2}", r, g, b);
