@@ -91,7 +91,7 @@ public class SpeedManager : MonoBehaviour
 		
 		m_Buttons = GetComponent<ButtonPress>();
 		m_nButtonCount = PlayerPrefs.GetInt("ButtonCount", 4);
-		m_eSoundStyle = (SoundStyle)PlayerPrefs.GetInt("SoundStyle", 0);
+		m_eSoundStyle = (SoundStyle)PlayerPrefs.GetInt("SoundStyle", (int)SoundStyle.ORIGINAL);
 		
 		if( m_nButtonCount == 4 )
 		{
