@@ -43,8 +43,8 @@ public class MenuTransitionManagerScript : MonoBehaviour {
 		m_GCButton = GameObject.Find("GC_Button");
 		if(GameObject.Find("MEL") == null)
 		{
-			GameObject newSprite = (GameObject)Instantiate(m_Plugins);
-			DontDestroyOnLoad(newSprite);
+			GameObject plugins = (GameObject)Instantiate(m_Plugins);
+			DontDestroyOnLoad(plugins);
 		}
 
 	}
